@@ -84,7 +84,7 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
             switch (strKey)
             {
                 case "[node,summary]":
-                    // Each call builds a new control just to read its summary.
+                    // Each call builds a new control just to read its summary, then disposes it.
                     objGUI = NewGUI(DriverID, "guimachinelan") as DriverControl;
                     break;
                 case "[lan,summary]":
@@ -95,7 +95,9 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
             {
                 return null;
             }
-            return objGUI.GetSummary();
+            object objSummary = objGUI.GetSummary();
+            objGUI.Dispose();
+            return objSummary;
         }
 
         public override object GetPropertyName(UInt32 DriverID)

@@ -170,11 +170,10 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
         {
             NumericUpDown ControludTimeout = (NumericUpDown)ControlGet("udTimeout");
             // At most three characters reach the parse. "128" is parsed and then rejected, while
-            // "1000" reverts at once. Empty or non-digit text makes UInt32.Parse throw
-            // FormatException.
-            if (ControludTimeout.Text.Length <= 3)
+            // "1000", empty or non-digit text reverts at once.
+            uint nVal;
+            if (ControludTimeout.Text.Length <= 3 && UInt32.TryParse(ControludTimeout.Text, out nVal))
             {
-                uint nVal = UInt32.Parse(ControludTimeout.Text);
                 // The range check applies only when saving. Values being loaded are not checked.
                 if (bSave && (nVal < 1 || 127 < nVal))
                 {
@@ -206,10 +205,11 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
         private void SetRetryValue(bool bSave)
         {
             NumericUpDown ControludRetry = (NumericUpDown)ControlGet("udRetry");
-            // Up to three digits are parsed; longer text reverts to the last accepted value.
-            if (ControludRetry.Text.Length <= 3)
+            // Up to three digits are parsed; longer, empty or non-digit text reverts to the last
+            // accepted value.
+            uint nVal;
+            if (ControludRetry.Text.Length <= 3 && UInt32.TryParse(ControludRetry.Text, out nVal))
             {
-                uint nVal = UInt32.Parse(ControludRetry.Text);
                 // The range check applies only when saving.
                 if (bSave && (nVal < 0 || 255 < nVal))
                 {
@@ -239,10 +239,11 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
         private void SetTxWaitValue(bool bSave)
         {
             NumericUpDown ControludTxWait = (NumericUpDown)ControlGet("udTxWait");
-            // Four characters are allowed so that "5000" can be parsed. "10000" reverts at once.
-            if (ControludTxWait.Text.Length <= 4)
+            // Four characters are allowed so that "5000" can be parsed. "10000", empty or non-digit
+            // text reverts at once.
+            uint nVal;
+            if (ControludTxWait.Text.Length <= 4 && UInt32.TryParse(ControludTxWait.Text, out nVal))
             {
-                uint nVal = UInt32.Parse(ControludTxWait.Text);
                 // The check applies on save only, with an upper bound of 5000.
                 if (bSave && (nVal < 0 || 5000 < nVal))
                 {

@@ -93,7 +93,7 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP.Tests
         }
 
         [Test]
-        public void TimeoutOutsideTheRangeGoesBackToTheLastAcceptedValue()
+        public void TimeoutOutsideTheRangeOrClearedGoesBackToTheLastAcceptedValue()
         {
             m_api["[lan],timeout"] = "5";
             DriverControl objPage = Page("guiportlan");
@@ -105,6 +105,10 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP.Tests
             Assert.AreEqual("5", m_api["[lan],timeout"]);
 
             ControludTimeout.Text = "1000";
+            objPage.DoDataExchange(true);
+            Assert.AreEqual("5", m_api["[lan],timeout"]);
+
+            ControludTimeout.Text = "";
             objPage.DoDataExchange(true);
             Assert.AreEqual("5", m_api["[lan],timeout"]);
         }
