@@ -153,15 +153,11 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
             ComboBox ControlComboDeviceType = (ComboBox)ControlGet("ComboDeviceType");
             TextBox  ControlEditAddress     = (TextBox)ControlGet("EditAddress");
 
-            Point p;
             // The combo is 104 wide at x=0. The address box is placed at x=104, so it sits right
             // after the combo.
-            Size s  = new Size(104,20);
-            Size s2 = new Size(72 ,19);
-            p = new Point(104, 0);
-            ControlComboDeviceType.Size = s;
-            ControlEditAddress.Size = s2;
-            ControlEditAddress.Location = p;
+            ControlComboDeviceType.Size = new Size(104,20);
+            ControlEditAddress.Size = new Size(72 ,19);
+            ControlEditAddress.Location = new Point(104, 0);
             // None of BtnA–BtnF is shown for any group.
             ControlShow("BtnA",     false);
             ControlShow("BtnB",     false);
@@ -361,8 +357,7 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
             } 
 
             // The model is taken from the driver settings, not from usModelSeries.
-            object objModel = m_api["dev,model"];
-            UInt16 usModel = Convert.ToUInt16(objModel);
+            UInt16 usModel = Convert.ToUInt16(m_api["dev,model"]);
 
             if (bSave) 
             {

@@ -24,13 +24,13 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
         /// Default value protection at the time of the Down key pressing of the numerical value input box
         /// </summary>
         //============================================================================ 
-        private decimal decTimeoutOldVal = (decimal)3;
+        private decimal decTimeoutOldVal = 3;
         /// <summary>
         /// These fields hold the last accepted values, restored when the input is too long or out
         /// of range. They start at 3, 2 and 2.
         /// </summary>
-        private decimal decRetryOldVal = (decimal)2;
-        private decimal decTxWaitOldVal = (decimal)2;
+        private decimal decRetryOldVal = 2;
+        private decimal decTxWaitOldVal = 2;
 
         public PortLANControl()
         {
