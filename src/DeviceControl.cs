@@ -440,7 +440,7 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
 
                 string Dev = (string)m_api["dev,address"];
                 byte[] usercode;
-                byte[] usercode1;
+                byte[] defaultcode;
                 
                 bool bBitType = false;
                 if (this.Group == "guibitdevice")
@@ -487,8 +487,8 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
 
                 // The stored address is replaced by the model's default of that kind, and then the
                 // load runs again.
-                m_api.GetDefaultAddress(usModel, (byte)mode, out usercode1);
-                m_api.DeviceItemToString(usModel, usercode1, out Dev, bBitType);
+                m_api.GetDefaultAddress(usModel, (byte)mode, out defaultcode);
+                m_api.DeviceItemToString(usModel, defaultcode, out Dev, bBitType);
                 m_api["dev,address"] = Dev;
                 // The repeated load returns 0 once the stored address decodes to a code listed in
                 // m_Tbl.
