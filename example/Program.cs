@@ -1,5 +1,5 @@
 //============================================================================
-// The start: a short program that does the host editor's part for one page.
+// A short program that does the host editor's part for one page.
 //
 //   mono example/bin/Example.exe GROUP [KEY=VALUE ...]
 //============================================================================

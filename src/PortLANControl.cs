@@ -199,7 +199,7 @@ namespace ComSystem.Drivers.MELDAVEL_BCAP
         /// 
         /// 检查设定的回圈值是否在Retry(0～255)范围内
         /// 
-        /// It checks whether range is the return value it
+        /// It checks whether the set retry value is within range of Retry (0 to 255)
         /// </summary>
         //============================================================================ 
         private void SetRetryValue(bool bSave)

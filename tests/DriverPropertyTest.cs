@@ -1,6 +1,6 @@
 //============================================================================
-// Tests of the driver's jobs, reaching each page through DriverProperty as
-// the host does.
+// Tests of the driver's pages, name and summaries, reaching each page through
+// DriverProperty as the host does.
 //============================================================================
 using System;
 using System.Windows.Forms;
